@@ -65,7 +65,7 @@ namespace Renterix
 		public void MinusSeconds()
 		{
 			Seconds--;
-			TimerText.text = Minutes + ":0" + Seconds;
+			TimerText.text = Minutes + (Seconds < 10 ? ":0" : ":") + Seconds;
 		}
 
 	    public IEnumerator WaitForSec()

@@ -28,7 +28,7 @@ namespace UnityEngine
 		public T GetComponent<T> () { return components.OfType<T> ().FirstOrDefault (); }
 		public T AddComponent<T> () where T : Component, new()
 		{
-			var c = new T { gameObject = this, name = name };
+			var c = new T { gameObject = this };
 			components.Add (c);
 			if (activeSelf && c is MonoBehaviour b) { b.Send ("Awake"); b.Send ("OnEnable"); }
 			return c;

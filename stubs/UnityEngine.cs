@@ -82,8 +82,9 @@ namespace UnityEngine
 			foreach (var b in Live ()) if (!b.started) { b.started = true; b.Send ("Start"); }
 			foreach (var b in Live ()) b.Send ("Update");
 			time += seconds * Time.timeScale;
-			var due = waiting.FindAll (w => w.due <= time);
-			waiting.RemoveAll (due.Contains);
+			Predicate<(float due, Action run)> isDue = w => w.due <= time;
+			var due = waiting.FindAll (isDue);
+			waiting.RemoveAll (isDue);
 			due.ForEach (w => w.run ());
 		}
 

@@ -6,10 +6,9 @@ using Xunit;
 // Each test plays a fresh scene on the engine stand-in's frame loop, as Unity would.
 public class JobTests
 {
-    GameObject _TextDebug, _Canvas, _GunView, _Player, _Spawn, _Fail, _Success;
+    GameObject _Canvas, _GunView, _Player, _Spawn, _Fail, _Success;
     GunHanddle _Gun;
     Level _Level;
-    TimeManager _Time;
 
     public JobTests()
     {
@@ -17,8 +16,7 @@ public class JobTests
         Time.timeScale = 1;
         PlayerPrefs.DeleteKey("EnemyDown");
         PlayerPrefs.DeleteKey("LevelNo");
-        _TextDebug = new GameObject { tag = "TextDebug" };
-        _TextDebug.AddComponent<Text>();
+        new GameObject { tag = "TextDebug" }.AddComponent<Text>();
     }
 
     void BuildLevel(int kills, float seconds)
@@ -39,9 +37,9 @@ public class JobTests
         _Success = new GameObject();
         _Success.SetActive(false);
         var manager = new GameObject();
-        _Time = manager.AddComponent<TimeManager>();
-        _Time.TimerText = new GameObject().AddComponent<Text>();
-        _Time.Seconds = seconds;
+        var timer = manager.AddComponent<TimeManager>();
+        timer.TimerText = new GameObject().AddComponent<Text>();
+        timer.Seconds = seconds;
         _Level = manager.AddComponent<Level>();
         _Level._NoKillrequried = kills;
         _Level._ControlCanvas = _Canvas;

@@ -95,6 +95,10 @@ public class JobTests
         BuildLevel(2, 1);
         Play(7);
         AssertEnded(_Fail);
+        // One end sequence only: resumed, the game is not paused again by queued level ends.
+        Time.timeScale = 1;
+        Play(2);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]

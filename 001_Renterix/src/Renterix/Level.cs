@@ -16,7 +16,7 @@ namespace Renterix
         private FPSController _FPSController;
         private GunHanddle _Gun;
         public float _Rotation;
-        public float _LeftXAngle = -360, _RightXAngle = 360, _UpYAngle = -360, _DownYAngle = -360;
+        public float _LeftXAngle = -360, _RightXAngle = 360, _UpYAngle = -360, _DownYAngle = 360;
         GameObject _Scope;
         private FPSInputController _FPSInputController;
         private GameObject _gb;
@@ -74,6 +74,9 @@ namespace Renterix
                     _LevelEnd = true;
                 }
                 StartCoroutine(WaitForSec());
+                // The flag stays set until LevelEnd; stopping Update now keeps later frames from
+                // restarting the end sequence.
+                enabled = false;
             }
             else if (PlayerPrefs.GetInt("EnemyDown") == _NoKillrequried)
             {

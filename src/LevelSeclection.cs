@@ -15,15 +15,15 @@ public class LevelSeclection : MonoBehaviour
     public void LevelSelected(int _LevelNo)
     {
         // Stores the index plus one, so index 0 saves level 1.
-        PlayerPrefs.SetInt("LevelNo", _LevelNo+1);
+        PlayerPrefs.SetInt(GameConstants.keyForLevel, _LevelNo+1);
         PlayerPrefs.Save();
     }
 
     public void NextLevel()
     {
         // With no saved level this yields 1.
-        int NextLevel = PlayerPrefs.GetInt("LevelNo", 0)+1;
-        PlayerPrefs.SetInt("LevelNo", NextLevel);
+        int NextLevel = PlayerPrefs.GetInt(GameConstants.keyForLevel, 0)+1;
+        PlayerPrefs.SetInt(GameConstants.keyForLevel, NextLevel);
         PlayerPrefs.Save();
     }
 }

@@ -15,7 +15,7 @@ public class EnemyExplosive : MonoBehaviour {
     {
         // An object tagged TextDebug with a Text component must exist.
         _gb = GameObject.FindWithTag("TextDebug");
-        _DebugText = _gb.gameObject.GetComponent<Text>();
+        _DebugText = _gb.GetComponent<Text>();
         
     }
 

@@ -41,7 +41,7 @@ namespace Renterix
             _Scope = GameObject.FindWithTag("Scope");
 
             // Needs an object tagged "TextDebug" in the scene, or this throws.
-            _DebugText= _gb.gameObject.GetComponent<Text>();
+            _DebugText= _gb.GetComponent<Text>();
             _TimeManager = GetComponent<TimeManager>();
 
             if (_Player)
@@ -56,7 +56,7 @@ namespace Renterix
 
                 if (_postion)
                 {
-                    _Player.gameObject.transform.position = _postion.gameObject.transform.position;
+                    _Player.transform.position = _postion.transform.position;
                     _Player.transform.rotation = _postion.transform.rotation;
                 }
             }
@@ -142,7 +142,7 @@ namespace Renterix
             Invoke("LevelEnd", 3);
             // Stops Update from re-checking; the pending Invoke still fires on a disabled
             // component.
-            gameObject.GetComponent<Level>().enabled = false;
+            enabled = false;
 
         }
     }

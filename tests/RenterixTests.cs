@@ -4,13 +4,13 @@ using UnityEngine.UI;
 using Xunit;
 
 // Each test plays a fresh scene on the engine stand-in's frame loop, as Unity would.
-public class JobTests
+public class RenterixTests
 {
     GameObject _Canvas, _GunView, _Player, _Spawn, _Fail, _Success;
     GunHanddle _Gun;
     Level _Level;
 
-    public JobTests()
+    public RenterixTests()
     {
         Application.LoadLevel(0);
         Time.timeScale = 1;
@@ -51,8 +51,7 @@ public class JobTests
 
     static DamageManager Enemy(string tag = "Untagged")
     {
-        var enemy = new GameObject { tag = tag };
-        return enemy.AddComponent<DamageManager>();
+        return new GameObject { tag = tag }.AddComponent<DamageManager>();
     }
 
     static void Play(float seconds)
